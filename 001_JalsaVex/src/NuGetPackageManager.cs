@@ -485,9 +485,8 @@ namespace JalsaVex
                 int packageSendTimeOutMs = 60000;
                 packageServer.PushPackage(apiKey, packageUpload, size, packageSendTimeOutMs, false);
             }
-            // GetOnlinePackage is async, so this compares the returned Task, not its package, with
-            // null.
-            return GetOnlinePackage(package.Id) != null ? true : false;
+            // Waits on the thread pool, so a caller on the UI thread does not deadlock.
+            return Task.Run(() => GetOnlinePackage(package.Id)).Result != null ? true : false;
         }
 
         /// <summary>
