@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using TALDEZA.LanviNix.Annotations;
 using TALDEZA.LanviNix.Design;
-using TALDEZA.LanviNix.Graphic;
 
 namespace Designer.Modules
 {

@@ -10,10 +10,6 @@ using System.Windows.Threading;
 using TALDEZA.LanviNix;
 using TALDEZA.LanviNix.Annotations;
 using TALDEZA.LanviNix.Design;
-using TALDEZA.LanviNix.Geometry;
-using TALDEZA.LanviNix.Graphic;
-using TALDEZA.LanviNix.Graphic.Pins;
-using TALDEZA.LanviNix.Test;
 using TALDEZA.LanviNix.Util;
 using TALDEZA.LanviNix.Util.Selection;
 
@@ -184,19 +180,12 @@ namespace Designer.Modules
         }
 
         /// <summary>
-        /// Rebuilds the preview for every listed item. FindText is used as a regex pattern here
-        /// whatever UseRegularExpressions says; without MatchCase the match ignores case.
+        /// Rebuilds the preview for every listed item with the same pattern that the find used,
+        /// so the preview is the value that Replace writes.
         /// </summary>
         public void ReplaceTextChanged()
         {
-            RegexOptions options = RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.CultureInvariant;
-
-            if (MatchCase)
-            {
-                options = RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.CultureInvariant;
-            }
-
-            Regex regex = new Regex(FindText, options);
+            Regex regex = FindRegex(FindText, MatchCase, MatchWholeWord, UseRegularExpressions);
 
             foreach (var item in ReplaceableItems)
             {

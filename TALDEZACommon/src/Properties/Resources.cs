@@ -12,5 +12,7 @@ namespace TALDEZA.Common.Properties
         public static string USER_COMPONENT_UNABLE_TO_FIND_LOCATION => "Unable to find location";
         public static string USER_COMPONENT_UNABLE_TO_CREATE_FOLDER => "Unable to create the folder:";
         public static string ERROR => "Error";
+        public static string DESIGNER_SEARCH_AND_REPLACE_MODULE_DESCRIPTION => "Find text in the properties of the design's objects and replace it.";
+        public static string DESIGNER_SEARCH_AND_REPLACE_MODULE_MENU_TITLE => "Search and Replace...";
     }
 }
