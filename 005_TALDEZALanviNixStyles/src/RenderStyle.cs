@@ -1,0 +1,12 @@
+namespace TALDEZA.LanviNixStyles
+{
+    /// <summary>
+    /// How a styled control's images are drawn.
+    /// </summary>
+    public enum RenderStyle
+    {
+        Classic,
+        Filmstrip,
+        Layer
+    }
+}
