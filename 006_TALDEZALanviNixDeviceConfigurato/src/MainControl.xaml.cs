@@ -55,7 +55,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
         static MainControl()
         {
             // Hack to ignore the '[10]:' prepended to http headers.
-            TALDEZA.Common.HttpFixer.SetAllowUnsafeHeaderParsing();
+            HttpFixer.SetAllowUnsafeHeaderParsing();
             EO.Base.Runtime.EnableEOWP = true;
             EO.WebBrowser.Runtime.AddLicense("YOUR_EO_WEBBROWSER_LICENSE_KEY");
         }

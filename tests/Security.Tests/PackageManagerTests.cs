@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using JalsaVex;
 using NuGet;
@@ -100,11 +98,7 @@ namespace Security.Tests
         [Fact]
         public async Task UnreachableFeedGivesTheUnavailableMessage()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var manager = Started("http://127.0.0.1:" + closedPort + "/nuget/");
+            var manager = Started("http://127.0.0.1:" + Ports.Free() + "/nuget/");
 
             Assert.Empty(await manager.GetOnlinePackages());
             Assert.Equal(Resources.ASSET_MANAGER_MYGET_UNAVAILABLE_MESSAGE, manager.MyGetMessage);
