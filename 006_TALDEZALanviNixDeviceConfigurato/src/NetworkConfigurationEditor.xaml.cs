@@ -90,9 +90,15 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
             }
         }
 
+        /// <summary>
+        /// The identify state is known once the device's status has been polled.
+        /// </summary>
         private async void OnIdentify(object sender, RoutedEventArgs e)
         {
-            await Run(() => _DeviceInfo.ToggleId());
+            if (_DeviceInfo?.Status != null)
+            {
+                await Run(() => _DeviceInfo.ToggleId());
+            }
         }
 
         private async void OnAddFeatureKey(object sender, RoutedEventArgs e)
@@ -105,7 +111,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
         /// </summary>
         private async Task Run(Func<Task> request)
         {
-            if (_DeviceInfo?.Status != null)
+            if (_DeviceInfo != null)
             {
                 try
                 {
