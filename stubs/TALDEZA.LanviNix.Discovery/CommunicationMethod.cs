@@ -6,6 +6,8 @@ namespace TALDEZA.LanviNix.Discovery
 {
     public class CommunicationMethod
     {
+        private readonly bool _secure;
+
         /// <summary>
         /// No address: the device has not been reached.
         /// </summary>
@@ -16,12 +18,10 @@ namespace TALDEZA.LanviNix.Discovery
         public CommunicationMethod(string ip, bool secure)
         {
             IP = ip;
-            IsSecure = secure;
+            _secure = secure;
         }
 
         public string IP { get; }
-
-        public bool IsSecure { get; }
 
         public bool IsValid => !string.IsNullOrEmpty(IP);
 
@@ -30,7 +30,7 @@ namespace TALDEZA.LanviNix.Discovery
         /// </summary>
         public UriBuilder UriBuilder(string path)
         {
-            return new UriBuilder((IsSecure ? Uri.UriSchemeHttps : Uri.UriSchemeHttp) + "://" + IP) { Path = path };
+            return new UriBuilder((_secure ? Uri.UriSchemeHttps : Uri.UriSchemeHttp) + "://" + IP) { Path = path };
         }
 
         public Uri MakeUri(string path)
