@@ -29,20 +29,16 @@ namespace EO.WebBrowser.Wpf
 {
     public class WebControl : ContentControl
     {
-        public string Url { get; private set; }
-
         public event EventHandler LoadCompleted;
 
         public void LoadUrl(string url)
         {
-            Url = url;
             Content = new TextBlock { Text = url };
             LoadCompleted?.Invoke(this, EventArgs.Empty);
         }
 
         public void Close()
         {
-            Url = null;
             Content = null;
         }
     }
