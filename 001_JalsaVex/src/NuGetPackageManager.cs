@@ -161,6 +161,11 @@ namespace JalsaVex
         /// </summary>
         public void Start()
         {
+            // Checked before detaching, so a failed restart leaves the previous manager in place
+            // with its event handlers.
+            if (string.IsNullOrEmpty(InstallPath))
+                throw new ArgumentException("InstallPath cannot be null or empty", "InstallPath");
+
             if (_packageManager != null)
             {
                 _packageManager.PackageInstalling -= _packageManager_PackageInstalling;
@@ -168,11 +173,6 @@ namespace JalsaVex
                 _packageManager.PackageUninstalling -= _packageManager_PackageUninstalling;
                 _packageManager.PackageUninstalled -= _packageManager_PackageUninstalled;
             }
-
-            // Checked after detaching, so a failed restart leaves the previous manager in place
-            // but without its event handlers.
-            if (string.IsNullOrEmpty(InstallPath))
-                throw new ArgumentException("InstallPath cannot be null or empty", "InstallPath");
 
             _packageManager = new PackageManager(_repository, InstallPath);
             _packageManager.PackageInstalling += _packageManager_PackageInstalling;
@@ -283,9 +283,8 @@ namespace JalsaVex
             {
                 p.IsInstalled = true;
             }
-            // HasUpdate simply mirrors the feed's latest-version flag, so it is also true for an
-            // installed package that is already current.
-            if (nugetPackage.IsLatestVersion)
+            // The latest version has an update to offer only when it is not the version installed.
+            if (nugetPackage.IsLatestVersion && !p.IsInstalled)
             {
                 p.HasUpdate = true;
             }
@@ -510,8 +509,9 @@ namespace JalsaVex
                 var installed = await npm.GetInstalledPackages();
                 p = installed.FirstOrDefault();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Console.WriteLine(ex.Message);
             }
             return p;
         }
@@ -840,6 +840,7 @@ namespace JalsaVex
                 try
                 {
                     await Task.Run(() => _packageManager.UpdatePackage(packageId, true, true));
+                    MyGetMessage = Resources.ASSET_MANAGER_NO_PACKAGE_RESULTS;
                 }
                 catch (Exception ex)
                 {
@@ -854,6 +855,7 @@ namespace JalsaVex
                     await Task.Run(
                         () => _packageManager.UpdatePackage(packageId, new VersionSpec(new SemanticVersion(version)), true,
                                                             true));
+                    MyGetMessage = Resources.ASSET_MANAGER_NO_PACKAGE_RESULTS;
                 }
                 catch (Exception ex)
                 {
@@ -861,9 +863,6 @@ namespace JalsaVex
                     Console.WriteLine(ex.Message);
                 }
             }
-            // Runs after both branches, so the unavailable message set by a failed update is
-            // overwritten.
-            MyGetMessage = Resources.ASSET_MANAGER_NO_PACKAGE_RESULTS;
         }
 
         #endregion // Methods

@@ -58,7 +58,9 @@ namespace JalsaVex
             }
             else
             {
-                if (version.Length == 5)
+                // A three-part version gets a revision, so it compares equal to the four-part
+                // versions of the feed.
+                if (version.Split('.').Length == 3)
                     version += ".0";
                 this.Version = Version.Parse(version);
             }

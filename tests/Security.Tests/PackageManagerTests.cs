@@ -116,10 +116,22 @@ namespace Security.Tests
             Assert.Equal(new Version(1, 0, 0, 0), installed.Version);
             var update = (await manager.GetUpdatePackages()).Single();
             Assert.Equal(new Version(2, 0, 0, 0), update.Version);
+            Assert.True(update.HasUpdate);
 
             await manager.UpdatePackage("Alpha");
 
-            Assert.Equal(new Version(2, 0, 0, 0), (await manager.GetInstalledPackages()).Single().Version);
+            installed = (await manager.GetInstalledPackages()).Single();
+            Assert.Equal(new Version(2, 0, 0, 0), installed.Version);
+            Assert.False(installed.HasUpdate);
+        }
+
+        [Fact]
+        public void PackageAtTheLatestThreePartVersionHasNoUpdate()
+        {
+            var manager = new PackageManager(PackageRepositoryFactory.Default.CreateRepository(Feed), InstallPath);
+            var versions = new System.Collections.Generic.List<Version> { new Version(1, 0, 0, 0), new Version(1, 0, 10, 0) };
+
+            Assert.False(new Package(manager, "Alpha", "1.0.10", versions).HasUpdate);
         }
 
         [Fact]
