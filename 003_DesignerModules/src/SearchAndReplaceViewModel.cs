@@ -36,8 +36,8 @@ namespace Designer.Modules
         private bool _UseRegularExpressions;
         private bool _WorkerRunning;
         /// <summary>
-        /// Find results are buffered here on the worker thread and only handed to ReportProgress in
-        /// batches, so the search loop is not paced by the UI.
+        /// Find results are buffered in a queue on the worker thread, one per run, and only handed
+        /// to ReportProgress in batches, so the search loop is not paced by the UI.
         /// </summary>
         private Queue<ReplacableitemsProgress> _findQueue = new Queue<ReplacableitemsProgress>();
         private Queue<ReplaceItem> _replaceQueue = new Queue<ReplaceItem>();
@@ -87,12 +87,15 @@ namespace Designer.Modules
         }
 
         /// <summary>
-        /// Called when the window closes. The workers and queues are set to null afterwards, so no
-        /// method that touches them may run after this.
+        /// Called when the window closes: a running find is cancelled and the workers and queues
+        /// are set to null; a worker still running keeps its own worker and queue.
         /// </summary>
         public void CleanUp()
         {
             FindChangedTimer.Stop();
+            _findBackgroundWorker.CancelAsync();
+            // The window's hooks no longer report the dispatcher, so a worker must not wait on it.
+            IsDispatcherBusy = false;
             _replaceBackgroundWorker.Dispose();
             _findBackgroundWorker.Dispose();
             _replaceBackgroundWorker = null;
@@ -164,7 +167,7 @@ namespace Designer.Modules
         /// </summary>
         public void UpdateCanReplace()
         {
-            CanReplace = ReplaceableItems.Any(x => x.Selected) && !_findBackgroundWorker.IsBusy && !_replaceBackgroundWorker.IsBusy;
+            CanReplace = ReplaceableItems.Any(x => x.Selected) && _findBackgroundWorker?.IsBusy == false && _replaceBackgroundWorker?.IsBusy == false;
         }
 
         /// <summary>
@@ -435,7 +438,10 @@ namespace Designer.Modules
 
         private void _findBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            _findQueue.Clear();
+            // Each run keeps its own worker and queue, as CleanUp clears and nulls the fields
+            // when the window closes.
+            var worker = (BackgroundWorker)sender;
+            var findQueue = new Queue<ReplacableitemsProgress>();
             _findUpdateCount = 0;
 
             FindArgs args = e.Argument as FindArgs;
@@ -444,21 +450,21 @@ namespace Designer.Modules
             //So we are enqueueing the results and once the queue reaches a certian amount, we are waiting for the worker to report progress before going back to the algorithm.
             foreach (var a in FindTheText(args.Find, MatchCase, MatchWholeWord, UseRegularExpressions))
             {
-                if (_findBackgroundWorker.CancellationPending)
+                if (worker.CancellationPending)
                 {
                     break;
                 }
-                _findQueue.Enqueue(a);
+                findQueue.Enqueue(a);
                 // Once more than 200 results are queued, the worker posts them and blocks until
                 // the dispatcher is idle, which limits how much work piles up on the UI thread.
-                if (_findQueue.Count > 200)
+                if (findQueue.Count > 200)
                 {
-                    ProcessFindQueue().Wait();
+                    ProcessFindQueue(worker, findQueue).Wait();
                 }
             }
 
             // Flushes whatever is left after the loop ends or is cancelled.
-            ProcessFindQueue().Wait();
+            ProcessFindQueue(worker, findQueue).Wait();
         }
 
 
@@ -475,14 +481,14 @@ namespace Designer.Modules
             }
         }
 
-        private async Task ProcessFindQueue()
+        private async Task ProcessFindQueue(BackgroundWorker worker, Queue<ReplacableitemsProgress> findQueue)
         {
             // Stops posting as soon as cancellation is requested, so results from an outdated
             // search are not added after the list was cleared.
-            while (_findQueue.Count > 0 && !_findBackgroundWorker.CancellationPending)
+            while (findQueue.Count > 0 && !worker.CancellationPending)
             {
-                var item = _findQueue.Dequeue();
-                _findBackgroundWorker.ReportProgress(item.Progress, item);
+                var item = findQueue.Dequeue();
+                worker.ReportProgress(item.Progress, item);
             }
             await WaitForDispatcher();
         }
@@ -517,30 +523,33 @@ namespace Designer.Modules
 
         private void _replaceBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            _replaceQueue.Clear();
+            // Each run keeps its own worker and queue, as CleanUp clears and nulls the fields
+            // when the window closes; the replace still runs to its end.
+            var worker = (BackgroundWorker)sender;
+            var replaceQueue = new Queue<ReplaceItem>();
 
             var args = e.Argument;
 
             foreach (var item in ReplaceTheText())
             {
-                _replaceQueue.Enqueue(item);
-                if (_replaceQueue.Count > 200)
+                replaceQueue.Enqueue(item);
+                if (replaceQueue.Count > 200)
                 {
-                    ProcessReplaceQueue().Wait();
+                    ProcessReplaceQueue(worker, replaceQueue).Wait();
                 }
             }
 
-            ProcessReplaceQueue().Wait();
+            ProcessReplaceQueue(worker, replaceQueue).Wait();
         }
 
-        private async Task ProcessReplaceQueue()
+        private async Task ProcessReplaceQueue(BackgroundWorker worker, Queue<ReplaceItem> replaceQueue)
         {
             // Replace batches are never skipped on cancellation, so every queued item is still
             // posted and applied.
-            while (_replaceQueue.Count > 0)
+            while (replaceQueue.Count > 0)
             {
-                var item = _replaceQueue.Dequeue();
-                _replaceBackgroundWorker.ReportProgress(item.Progress, item);
+                var item = replaceQueue.Dequeue();
+                worker.ReportProgress(item.Progress, item);
             }
             await WaitForDispatcher();
         }

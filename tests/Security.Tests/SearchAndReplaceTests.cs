@@ -108,5 +108,21 @@ namespace Security.Tests
             App.Manager.Operations.Last().Single().Undo();
             Assert.Equal("gain staging", _beta.Text);
         }
+
+        [Fact]
+        public void ClosingTheWindowEndsAFindAndLetsAReplaceFinish()
+        {
+            var finding = new SearchAndReplaceViewModel(_cache) { FindText = "gain" };
+            // The window's hooks last reported the dispatcher busy when it closed.
+            UiThread.Run(() => { finding.IsDispatcherBusy = true; finding.Find(); finding.CleanUp(); }, () => !finding.WorkerRunning);
+
+            var replacing = Found("gain");
+            replacing.ReplaceText = "trim";
+            foreach (var row in replacing.ReplaceableItems)
+                row.Selected = true;
+            UiThread.Run(() => { replacing.Replace(); replacing.CleanUp(); }, () => !replacing.WorkerRunning);
+
+            Assert.Equal(new[] { "trim 1+1 level", "trim staging", "Atrim" }, new[] { _alpha.Text, _beta.Text, _gamma.Text });
+        }
     }
 }
