@@ -105,6 +105,7 @@ namespace TALDEZA.LanviNixStyles
 
                 // Free the native memory
                 Module1.delete((void*)@this, (ulong)0xe0); 
+                m_Instance = null;
             }
         }
         private unsafe void LowLevelFinalize()
@@ -117,6 +118,7 @@ namespace TALDEZA.LanviNixStyles
 
                 // Free the native memory
                 Module1.delete((void*)@this, (ulong)0xe0);
+                m_Instance = null;
             }
         }
 
@@ -182,6 +184,7 @@ namespace TALDEZA.LanviNixStyles
                 // size in the destructor's name.
                 Module1.Destroy_rule_set___Destructor_624_Size_(@this);
                 Module1.delete((void*)@this, (ulong)0x270);
+                m_Instance = null;
             }
         }
         private unsafe void LowLevelFinalize()
@@ -191,6 +194,7 @@ namespace TALDEZA.LanviNixStyles
             {
                 Module1.Destroy_rule_set___Destructor_624_Size_(@this);
                 Module1.delete((void*)@this, (ulong)0x270);
+                m_Instance = null;
             }
         }
 
@@ -380,6 +384,7 @@ namespace TALDEZA.LanviNixStyles
 
                 // Clear the memory space used
                 Module1.delete((void*)@this, (ulong)0xa0);
+                m_Instance = null;
             }
         }
         private unsafe void LowLevelFinalize()
@@ -392,6 +397,7 @@ namespace TALDEZA.LanviNixStyles
 
                 // Clear the memory space used
                 Module1.delete((void*)@this, (ulong)0xa0);
+                m_Instance = null;
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using Css;
 using TALDEZA.LanviNixStyles;
 using Xunit;
@@ -58,6 +59,22 @@ namespace Security.Tests
             }
             var none = new RuleSet(null);
             Assert.False(none.HasBackgroundColor() || none.HasColor() || none.HasImages());
+        }
+
+        [Fact]
+        public void DisposingTwiceFreesOnceAndLeavesTheFallback()
+        {
+            var ruleSet = new RuleSet(Module1.Make_rule_set(opacity: 0.5));
+            ruleSet.Dispose();
+            ruleSet.Dispose();
+            Assert.Equal(0.8, ruleSet.GetOpacity(0.8));
+
+            var image = new UrlImage((background_image_t*)Marshal.AllocHGlobal(0xe0));
+            image.Dispose();
+            image.Dispose();
+            var sheet = new StyleSheetHandle((style_sheet_t*)Marshal.AllocHGlobal(0xa0));
+            sheet.Dispose();
+            sheet.Dispose();
         }
     }
 }
