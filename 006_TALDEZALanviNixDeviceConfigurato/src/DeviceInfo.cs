@@ -182,10 +182,10 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                         await wc2.DownloadStringTaskAsync(ub.Uri);
                     }                 
                 }
-                // Reloads settings and features from the device. GetFeatures also clears the
-                // operation-mode dirty flag after reading the mode back.
-                Get();
+                // Reloads settings and features from the device, whose failure Get shows.
+                // GetFeatures also clears the operation-mode dirty flag after reading the mode back.
                 ErrorMessage = null;
+                await Get();
             }
             catch (Exception ex)
             {
@@ -473,10 +473,13 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                 int boardType;
                 try
                 {
-                    string res = await GetWebClient().DownloadStringTaskAsync(CommMethod.MakeUri("cgi-bin/board_rev"));
-                    if (Int32.TryParse(res.Trim(), out boardType))
+                    using (WebClient revisionClient = GetWebClient())
                     {
-                        BoardRevision = boardType;
+                        string res = await revisionClient.DownloadStringTaskAsync(CommMethod.MakeUri("cgi-bin/board_rev"));
+                        if (Int32.TryParse(res.Trim(), out boardType))
+                        {
+                            BoardRevision = boardType;
+                        }
                     }
                 } catch(WebException)
                 {
@@ -487,7 +490,11 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
             {
                 // Unlike the board revision read, a failure here is not caught and reaches the
                 // caller of GetFeatures.
-                string res = await GetWebClient().DownloadStringTaskAsync(CommMethod.MakeUri("cgi-bin/operation_mode"));
+                string res;
+                using (WebClient modeClient = GetWebClient())
+                {
+                    res = await modeClient.DownloadStringTaskAsync(CommMethod.MakeUri("cgi-bin/operation_mode"));
+                }
                 string opmode = res;
                 opmode = opmode.Trim();
                 // The device reply is trimmed of surrounding whitespace and compared to each
@@ -707,7 +714,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
             {
                 return base.GetHashCode();
             }
-            return Id.GetHashCode();
+            return StringComparer.InvariantCultureIgnoreCase.GetHashCode(Id);
         }
 
         /// <summary>

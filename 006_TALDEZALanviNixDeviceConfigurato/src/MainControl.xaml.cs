@@ -420,10 +420,10 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                 // disabled.
                 if (ip != null)
                 {
-                    text = text + "{\"IpAddress\":\"" + ip + "\",\"IsEnabled\":false,\"Type\":\"" + d.DeviceType.ToString() + "\",\"Name\":\"" + d.Name + "\"},\r\n";
+                    text = text + "{\"IpAddress\":\"" + ip + "\",\"IsEnabled\":false,\"Type\":\"" + d.DeviceType.ToString() + "\",\"Name\":\"" + d.Name.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"},\r\n";
                 }
             }
-            text = "{\"Mode\":\"UDP\"\r\n" + ",\"Links\":[\r\n" + text + "]\r\n}";
+            text = "{\"Mode\":\"UDP\"\r\n" + ",\"Links\":[\r\n" + text.TrimEnd('\r', '\n', ',') + "\r\n]\r\n}";
 
             Window w = new Window();
             w.Content = new TextBox() { Text = text, VerticalScrollBarVisibility = ScrollBarVisibility.Visible, FontFamily = new System.Windows.Media.FontFamily("Courier New") };
@@ -457,7 +457,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                             path = HyperlinkConfigurationEditor.GetConfigurationUrl(info);
                         }
                     }
-                    if (info.DeviceType != DeviceType.Core && !info.IsLcqlnBased && info.DeviceType != DeviceType.NetBox)
+                    if (hasPeripheralConfig && info.Ips.Count > 0 && info.DeviceType != DeviceType.Core && !info.IsLcqlnBased && info.DeviceType != DeviceType.NetBox)
                     {
                         //has peripheral config
                         path = "http://" + info.Ips[0] + info.PeripheralConfigAddress;
@@ -480,6 +480,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                                     // command-line argument.
                                     p.StartInfo.Arguments = "--new-window \"" + path.Replace("\"", "%22") + "\"";
                                     p.Start();
+                                    p.Dispose();
                                     return;
                                 }
                             }
@@ -490,8 +491,9 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                         catch
                         {
                             // Any failure on the Ctrl path falls back to opening with the default
-                            // handler.
-                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(path));
+                            // handler; a failure of that is shown, not thrown from the click.
+                            try { System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(path)); }
+                            catch (Exception ex) { MessageBox.Show(ex.Message, "Open Error", MessageBoxButton.OK, MessageBoxImage.Error); }
                         }
                     }
                 }
@@ -519,6 +521,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                 if (key != null)
                 {
                     string progid = key.GetValue("Progid").ToString();
+                    key.Close();
                     if (progid != null)
                     {
                         // Matching is by substring in this order, so the first name found in the
