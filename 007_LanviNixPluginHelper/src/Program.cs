@@ -172,15 +172,17 @@ namespace LanviNixPluginHelper
                 string pluginPath = PluginPath;
                 HashSet<string> extensions = new HashSet<string>();
                 extensions.Add(".qplug");
+                List<string> replaced = new List<string>();
                 // Existing plugins are matched by Id, not by file name, so a renamed copy still
                 // counts as installed. The search includes subfolders. If several files share the
-                // Id, the last one found sets the message.
+                // Id, the last one found sets the message; all of them are replaced.
                 foreach (FileInfo fi in TALDEZA.Common.File.GetFiles(pluginPath, extensions, true))
                     try
                     {
                         PluginInfo existingInfo = Plugin.GetInfo(File.ReadAllText(fi.FullName));
                         if (existingInfo.Id == info.Id)
                         {
+                            replaced.Add(fi.FullName);
                             title = "Replace Q-SYS Plugin?";
                             message = $"Plugin '{existingInfo.Name.Replace('~', '/')} v{existingInfo.Version} is already installed.\n\nReplace with {name} v{info.Version}?";
                         }
@@ -196,6 +198,10 @@ namespace LanviNixPluginHelper
                     // File.Copy carries over the source attributes. Clearing ReadOnly lets a later
                     // overwrite of this file succeed.
                     File.SetAttributes(path, File.GetAttributes(path) & ~FileAttributes.ReadOnly);
+                    // The copies of the same plugin under other names or folders are removed.
+                    foreach (string old in replaced)
+                        if (!string.Equals(Path.GetFullPath(old), Path.GetFullPath(path), StringComparison.OrdinalIgnoreCase))
+                            File.Delete(old);
                 }
             }
             catch (Exception ex)
