@@ -35,12 +35,6 @@ namespace Designer.Modules
         private bool _MatchWholeWord;
         private bool _UseRegularExpressions;
         private bool _WorkerRunning;
-        /// <summary>
-        /// Find results are buffered in a queue on the worker thread, one per run, and only handed
-        /// to ReportProgress in batches, so the search loop is not paced by the UI.
-        /// </summary>
-        private Queue<ReplacableitemsProgress> _findQueue = new Queue<ReplacableitemsProgress>();
-        private Queue<ReplaceItem> _replaceQueue = new Queue<ReplaceItem>();
 
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
@@ -87,8 +81,8 @@ namespace Designer.Modules
         }
 
         /// <summary>
-        /// Called when the window closes: a running find is cancelled and the workers and queues
-        /// are set to null; a worker still running keeps its own worker and queue.
+        /// Called when the window closes: a running find is cancelled and the workers are set to
+        /// null; a worker still running keeps its own worker and queue.
         /// </summary>
         public void CleanUp()
         {
@@ -100,10 +94,6 @@ namespace Designer.Modules
             _findBackgroundWorker.Dispose();
             _replaceBackgroundWorker = null;
             _findBackgroundWorker = null;
-            _findQueue.Clear();
-            _replaceQueue.Clear();
-            _findQueue = null;
-            _replaceQueue = null;
         }
 
         private void FindChangedTimer_Tick(object sender, EventArgs e)
@@ -438,8 +428,9 @@ namespace Designer.Modules
 
         private void _findBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Each run keeps its own worker and queue, as CleanUp clears and nulls the fields
-            // when the window closes.
+            // Find results are buffered here on the worker thread and only handed to ReportProgress
+            // in batches, so the search loop is not paced by the UI. Each run keeps its own worker
+            // and queue, as CleanUp nulls the worker fields when the window closes.
             var worker = (BackgroundWorker)sender;
             var findQueue = new Queue<ReplacableitemsProgress>();
             _findUpdateCount = 0;
@@ -523,8 +514,8 @@ namespace Designer.Modules
 
         private void _replaceBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Each run keeps its own worker and queue, as CleanUp clears and nulls the fields
-            // when the window closes; the replace still runs to its end.
+            // Each run keeps its own worker and queue, as CleanUp nulls the worker fields when the
+            // window closes; the replace still runs to its end.
             var worker = (BackgroundWorker)sender;
             var replaceQueue = new Queue<ReplaceItem>();
 
