@@ -36,10 +36,7 @@ namespace JalsaVex
         /// </summary>
         Task<bool> InstallPackage(string packageId, Version version);
 
-        /// <summary>
-        /// Takes a whole Package even though the parameter is named packageId.
-        /// </summary>
-        Task UninstallPackage(Package packageId);
+        Task UninstallPackage(Package package);
 
         Task UpdatePackage(string packageId);
 

@@ -17,8 +17,8 @@ namespace JalsaVex
 
         public override bool Equals(object obj)
         {
-            InfoPackage obj2 = obj as InfoPackage;
-            return (obj2 != null && obj2.Id.Equals(Id));
+            InfoPackage other = obj as InfoPackage;
+            return (other != null && other.Id.Equals(Id));
         }
     }
 }

@@ -239,7 +239,7 @@ namespace JalsaVex
 
         public static string GetDefaultPluginPath()
         {
-            return Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), @"TALDEZA\Q-Sys Designer\Assets");
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"TALDEZA\Q-Sys Designer\Assets");
         }
 
         /// <summary>
@@ -309,14 +309,14 @@ namespace JalsaVex
                     {
                         if (contentFile.Path.EndsWith(".png") || contentFile.Path.EndsWith(".jpg"))
                         {
-                            plugins.Add(contentFile.Path.ToString().Replace('\\', '/'));
+                            plugins.Add(contentFile.Path.Replace('\\', '/'));
                         }
                     }
                     if (contentFile.Path.Contains("productimages"))
                     {
                         if (contentFile.Path.EndsWith(".png") || contentFile.Path.EndsWith(".jpg"))
                         {
-                            products.Add(contentFile.Path.ToString().Replace('\\', '/'));
+                            products.Add(contentFile.Path.Replace('\\', '/'));
                         }
                     }
                 }
@@ -378,7 +378,7 @@ namespace JalsaVex
 
             if (!string.IsNullOrEmpty(package.IconUrl))
             {
-                manifestMetadata.IconUrl = package.IconUrl.ToString().TrimEnd(new char[] { '/' });
+                manifestMetadata.IconUrl = package.IconUrl.TrimEnd('/');
             }
             else
                 manifestMetadata.IconUrl = null;
@@ -440,7 +440,7 @@ namespace JalsaVex
                 // Copy throws if two sources lower to the same name in one folder.
                 var file = Path.GetFileName(fileNameContentSource.Item1).ToLower();
                 //copy files into folder
-                System.IO.File.Copy(fileNameContentSource.Item1, System.IO.Path.Combine(fullPathContent, file));
+                File.Copy(fileNameContentSource.Item1, Path.Combine(fullPathContent, file));
                 if (fileNameContentSource.Item2 != null)
                 {
                     list.Add(new ManifestFile()
@@ -464,7 +464,7 @@ namespace JalsaVex
             packageBuilder.Populate(manifestMetadata);
 
             //build package and save it
-            using (var stream = System.IO.File.Open(fileExportFullPath, FileMode.OpenOrCreate))
+            using (var stream = File.Open(fileExportFullPath, FileMode.OpenOrCreate))
             {
                 packageBuilder.Save(stream);
             }
@@ -472,7 +472,7 @@ namespace JalsaVex
             var packageUpload = PackageRepositoryFactory.Default.CreateRepository(exportPath).FindPackagesById(package.Id).First();
 
 
-            var localPackage = new System.IO.FileInfo(fileExportFullPath);
+            var localPackage = new FileInfo(fileExportFullPath);
             var size = localPackage.Length;
 
             var packageServer = new PackageServer(this.RepositoryUrl, "userAgent");
@@ -485,7 +485,7 @@ namespace JalsaVex
                 packageServer.PushPackage(apiKey, packageUpload, size, packageSendTimeOutMs, false);
             }
             // Waits on the thread pool, so a caller on the UI thread does not deadlock.
-            return Task.Run(() => GetOnlinePackage(package.Id)).Result != null ? true : false;
+            return Task.Run(() => GetOnlinePackage(package.Id)).Result != null;
         }
 
         /// <summary>
@@ -595,8 +595,7 @@ namespace JalsaVex
             Package p = null;
             try
             {
-                List<IPackage> packages = null;
-                packages = await Task.Run(() => _repository.FindPackagesById(packageId).ToList());
+                var packages = await Task.Run(() => _repository.FindPackagesById(packageId).ToList());
 
                 MyGetMessage = Resources.ASSET_MANAGER_NO_PACKAGE_RESULTS;
 
@@ -658,10 +657,9 @@ namespace JalsaVex
                 var local_packages = local.ToList();
 
                 var all_packages = new List<IPackage>();
-                List<IPackage> packages = null;
                 // After five seconds the wait ends with TimeoutException but the feed query keeps
                 // running in the background.
-                packages = await TaskTime.TimeoutAfter(Task.Run(() =>
+                var packages = await TaskTime.TimeoutAfter(Task.Run(() =>
                 {
                     all_packages = _repository.FindPackages(local_packages.Select(x => x.Id).ToList()).ToList();
                     // Each feed package is compared with the first installed package of the same
@@ -716,9 +714,9 @@ namespace JalsaVex
         {
             try
             {
-                if (!System.IO.Directory.Exists(InstallPath))
+                if (!Directory.Exists(InstallPath))
                 {
-                    System.IO.Directory.CreateDirectory(InstallPath);
+                    Directory.CreateDirectory(InstallPath);
                 }
                 if (version == null)
                 {
@@ -731,7 +729,7 @@ namespace JalsaVex
                 }
                 return true;
             }
-            catch (System.IO.DirectoryNotFoundException d)
+            catch (DirectoryNotFoundException d)
             {
                 Console.WriteLine(d.Message);
                 Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -831,9 +829,9 @@ namespace JalsaVex
         /// </summary>
         public async Task UpdatePackage(string packageId, Version version)
         {
-            if (!System.IO.Directory.Exists(InstallPath))
+            if (!Directory.Exists(InstallPath))
             {
-                throw new System.IO.DirectoryNotFoundException();
+                throw new DirectoryNotFoundException();
             }
             if (version == null)
             {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NuGet;
-using System.Windows;
 
 namespace JalsaVex
 {
@@ -15,7 +14,7 @@ namespace JalsaVex
     {
         private int download;
 
-        private System.Collections.Generic.List<string> tagsList;
+        private List<string> tagsList;
 
         private Version _latestVersion = new Version("0.0.0.0");
 
@@ -23,9 +22,9 @@ namespace JalsaVex
 
         private string _description = String.Empty;
 
-        private System.Collections.Generic.List<string> _pluginImages;
+        private List<string> _pluginImages;
 
-        private System.Collections.Generic.List<string> _productImages;
+        private List<string> _productImages;
 
         private CustomValues customValue;
 
@@ -42,10 +41,10 @@ namespace JalsaVex
         /// Reverses the caller's list in place, so Versions.First() is its last element; the caller
         /// sees its own list reordered.
         /// </summary>
-        public Package(NuGet.PackageManager manager, string id, string version, List<Version> _versions)
+        public Package(NuGet.PackageManager manager, string id, string version, List<Version> versions)
         {
-            _versions.Reverse();
-            Versions = _versions;
+            versions.Reverse();
+            Versions = versions;
 
             // Id match is ordinal and case-sensitive, so a local package differing only in case
             // counts as not installed.
@@ -127,7 +126,7 @@ namespace JalsaVex
         public string Tags { get; set; }
 
         [JsonIgnore]
-        public System.Collections.Generic.List<string> TagsList
+        public List<string> TagsList
         {
             get
             {
@@ -140,8 +139,8 @@ namespace JalsaVex
         }
         public string Title { get; set; }
         public string IconUrl { get; set; }
-        public System.Collections.Generic.List<string> ContentFiles { get; set; }
-        public System.Collections.Generic.List<string> PluginImages
+        public List<string> ContentFiles { get; set; }
+        public List<string> PluginImages
         {
             get
             {
@@ -154,7 +153,7 @@ namespace JalsaVex
             }
         }
 
-        public System.Collections.Generic.List<string> ProductImages
+        public List<string> ProductImages
         {
             get
             {
@@ -166,7 +165,7 @@ namespace JalsaVex
                     _productImages = value;
             }
         }
-        public System.Collections.Generic.List<Version> Versions { get; set; }
+        public List<Version> Versions { get; set; }
         public bool IsInstalled { get; set; }
         public bool HasUpdate { get; set; }
 
