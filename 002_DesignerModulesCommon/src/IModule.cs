@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 
 namespace Designer.Modules.Common
 {
@@ -11,7 +10,6 @@ namespace Designer.Modules.Common
 		string Description { get; }
 		string MenuTitle { get; }
 		string Parent { get; }
-		[SuppressMessage("Style", "IDE1006:命名样式", Justification = "<Pending>")]
 		Action Execute { get; }
 	}
 }

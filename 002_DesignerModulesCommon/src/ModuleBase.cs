@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 
 namespace Designer.Modules.Common
@@ -13,7 +12,6 @@ namespace Designer.Modules.Common
 		public abstract string Description { get; }
 		public abstract string MenuTitle { get; }
 		public abstract string Parent { get; }
-		[SuppressMessage("Style", "IDE1006:命名样式", Justification = "<Pending>")]
 		public abstract Action Execute { get; }
 		public virtual Key ShortcutKey => Key.None;
 		public virtual ModifierKeys ModifierKey => ModifierKeys.None;
