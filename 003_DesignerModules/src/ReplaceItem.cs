@@ -12,7 +12,7 @@ namespace Designer.Modules
     /// </summary>
     public class ReplaceItem : INotifyPropertyChanged
     {
-        private bool _Seletcted;
+        private bool _selected;
         private string _replaced;
         /// <summary>
         /// Property is set on Object through reflection when the replacement is applied.
@@ -24,12 +24,12 @@ namespace Designer.Modules
 
         public bool Selected
         {
-            get { return _Seletcted; }
+            get { return _selected; }
             set
             {
-                if (_Seletcted != value)
+                if (_selected != value)
                 {
-                    _Seletcted = value;
+                    _selected = value;
                     OnPropertyChanged("Selected");
                 }
             }

@@ -48,7 +48,7 @@ namespace Designer.Modules
             foreach (var designObject in objects)
             {
                 var progress = (int)((searched / total) * 100);
-                var message = $"Searching {searched.ToString()} out of {total.ToString()} objects.";
+                var message = $"Searching {searched} out of {total} objects.";
                 var properties = designObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                     .Where(x => x.PropertyType == typeof(string) && x.CanRead && x.CanWrite && x.GetIndexParameters().Length == 0);
 
@@ -79,7 +79,7 @@ namespace Designer.Modules
                 yield return new ReplacableitemsProgress { Progress = progress, Message = message };
             }
 
-            yield return new ReplacableitemsProgress { Progress = 100, Message = $"Ready.  Found {found.ToString()} items." };
+            yield return new ReplacableitemsProgress { Progress = 100, Message = $"Ready.  Found {found} items." };
         }
     }
 }

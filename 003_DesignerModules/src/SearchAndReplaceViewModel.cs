@@ -199,17 +199,17 @@ namespace Designer.Modules
 
             foreach (var item in itemsToReplace)
             {
-                var message = $"Replacing {progress.ToString()} out of {total.ToString()} items.";
+                var message = $"Replacing {progress} out of {total} items.";
 
                 item.Message = message;
                 // Progress is taken before the increment, so with 4 items the values are 0, 25, 50
                 // and 75; the final summary item carries 100.
-                item.Progress = (int)(((double)progress / total) * 100);
+                item.Progress = (int)((progress / total) * 100);
                 progress++;
                 yield return item;
             }
 
-            var doneMessage = $"Ready.  Replaced {total.ToString()} items.";
+            var doneMessage = $"Ready.  Replaced {total} items.";
             // This summary item has no Object, so the progress handler only shows its message and
             // applies nothing.
             yield return new ReplaceItem() { Progress = 100, Message = doneMessage };
@@ -518,8 +518,6 @@ namespace Designer.Modules
             // window closes; the replace still runs to its end.
             var worker = (BackgroundWorker)sender;
             var replaceQueue = new Queue<ReplaceItem>();
-
-            var args = e.Argument;
 
             foreach (var item in ReplaceTheText())
             {

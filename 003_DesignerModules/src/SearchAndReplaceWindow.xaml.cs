@@ -19,7 +19,7 @@ namespace Designer.Modules
             _viewModel = viewModel;
             // The grid is bound directly to the results collection, while the rest of the window
             // binds to the view model.
-            DG1.DataContext = _viewModel.ReplaceableItems;
+            ReplaceableItemsGrid.DataContext = _viewModel.ReplaceableItems;
             DataContext = _viewModel;
 
             // These hooks report the dispatcher's busy or idle state to the view model, and that
