@@ -34,9 +34,9 @@ internal unsafe partial class Module1 {
     // Requests of 4096 bytes or more go through hfl and smaller ones through @new; a zero count
     // allocates nothing and returns null.
     if (num1 >= 4096UL)
-      num2 = (void*) hfl(num1);
+      num2 = hfl(num1);
     else
-      num2 = num1 != 0UL ? (void*) @new(num1) : null;
+      num2 = num1 != 0UL ? @new(num1) : null;
     return (std.vo*) num2;
   }
 
@@ -251,9 +251,9 @@ internal unsafe partial class Module1 {
     // The 4096-byte threshold picks the path, which means a node freed with delete of 160 bytes
     // was always allocated through @new.
     if (num1 >= 4096UL)
-      num2 = (void*) hfl(num1);
+      num2 = hfl(num1);
     else
-      num2 = num1 != 0UL ? (void*) @new(num1) : null;
+      num2 = num1 != 0UL ? @new(num1) : null;
     return (std.adv*) num2;
   }
 
@@ -278,7 +278,7 @@ internal unsafe partial class Module1 {
     std.afm* _Al,
     std.adv* _Ptr) {
     // The size passed here must match the 160-byte element size used when the node was allocated.
-    delete((void*) _Ptr, 160UL);
+    delete(_Ptr, 160UL);
   }
 
   internal static std.adv** RemoteSystemAsPatternStruct(std.adv** _Val) => _Val;
@@ -460,7 +460,7 @@ internal unsafe partial class Module1 {
   }
 
   internal static void RemoteSystemDefaultDestroy(std.aox* _This, std.aov* _Pnode) {
-    delete((void*) _Pnode, 320UL);
+    delete(_Pnode, 320UL);
   }
 
   internal static std.aoh** RemoteSystemGetIteratorPtrReferenceFromNonConstRandomAccessProxy(
@@ -486,7 +486,7 @@ internal unsafe partial class Module1 {
   internal static std.apf** RemoteSystemAsNodePointerReference(std.aoy* _This) => (std.apf**) _This;
 
   internal static void RemoteSystemDefaultDestroy(std.aoy* _This, std.apf* _Pnode) {
-    delete((void*) _Pnode, 56UL);
+    delete(_Pnode, 56UL);
   }
 
   internal static float* RemoteSystemGetElementArrayRef(std.aom* _This) => (float*) _This;
@@ -569,9 +569,9 @@ internal unsafe partial class Module1 {
       num1 = ulong.MaxValue;
     void* num2;
     if (num1 >= 4096UL)
-      num2 = (void*) hfl(num1);
+      num2 = hfl(num1);
     else
-      num2 = num1 != 0UL ? (void*) @new(num1) : null;
+      num2 = num1 != 0UL ? @new(num1) : null;
     return (std.aoh*) num2;
   }
 
@@ -613,7 +613,7 @@ internal unsafe partial class Module1 {
   internal static void RemoteSystemDeallocateVariableArrayFromAlloc(
     std.aph* Unreferenced,
     std.aov* _Ptr) {
-    delete((void*) _Ptr, 320UL);
+    delete(_Ptr, 320UL);
   }
 
   internal static void RemoteSystemDeallocateCharArrays(
@@ -623,7 +623,7 @@ internal unsafe partial class Module1 {
   }
 
   internal static void RemoteSystemDeallocateElementArrays(std.apl* Unreferenced, std.apf* _Ptr) {
-    delete((void*) _Ptr, 56UL);
+    delete(_Ptr, 56UL);
   }
 
   internal static device_lib.plugin_info_t* RemoteSystemUnwrapIter(
@@ -653,8 +653,8 @@ internal unsafe partial class Module1 {
     // _Flags is set, and the pointer is returned either way.
     iqk(_Ptr);
     if (((int) _Flags & 1) != 0)
-      delete((void*) _Ptr, 304UL);
-    return (void*) _Ptr;
+      delete(_Ptr, 304UL);
+    return _Ptr;
   }
 
   internal static taldeza.lua.reflect_type_e* RemoteSystemAsPatternStruct(
@@ -759,9 +759,9 @@ internal unsafe partial class Module1 {
       num1 = ulong.MaxValue;
     void* num2;
     if (num1 >= 4096UL)
-      num2 = (void*) hfl(num1);
+      num2 = hfl(num1);
     else
-      num2 = num1 != 0UL ? (void*) @new(num1) : null;
+      num2 = num1 != 0UL ? @new(num1) : null;
     return (std.apf*) num2;
   }
 
@@ -962,7 +962,7 @@ internal unsafe partial class Module1 {
     // _Flags is set, and the pointer is returned either way.
     jbi(_Ptr);
     if (((int) _Flags & 1) != 0)
-      delete((void*) _Ptr, 320UL);
-    return (void*) _Ptr;
+      delete(_Ptr, 320UL);
+    return _Ptr;
   }
 }

@@ -12,7 +12,7 @@ internal partial class Module1
 	{
 		// The size passed to delete must be the node's allocation size; a different value corrupts
 		// the sized deallocation.
-		delete((void*)_Ptr, (ulong)0x48);
+		delete(_Ptr, 0x48);
 	}
 
 	internal static unsafe std.amr* hwc(std.amr* _Val)
@@ -22,7 +22,7 @@ internal partial class Module1
 
 	internal static unsafe void hwd(std.ane* _Al, std.amf* _Ptr)
 	{
-		delete((void*)_Ptr, (ulong)0x138);
+		delete(_Ptr, 0x138);
 	}
 
 	internal static unsafe device_lib.graphic_t* hwf(device_lib.graphic_t* _Val)
@@ -41,7 +41,7 @@ internal partial class Module1
 
 	internal static unsafe void hwh(std.yl* _Al, std.vg* _Ptr)
 	{
-		delete((void*)_Ptr, (ulong)0x88);
+		delete(_Ptr, 0x88);
 	}
 
 	internal static unsafe void hwk(std.hy* _First, std.hy* _Last, std.amo* _Al)
@@ -50,12 +50,12 @@ internal partial class Module1
 
 	internal static unsafe void hwl(std.anf* _Al, std.amv* _Ptr)
 	{
-		delete((void*)_Ptr, (ulong)0x58);
+		delete(_Ptr, 0x58);
 	}
 
 	internal static unsafe void hwp(std.yt* _Al, std.wh* _Ptr)
 	{
-		delete((void*)_Ptr, (ulong)0x2d8);
+		delete(_Ptr, 0x2d8);
 	}
 
 	internal static unsafe device_lib.control_t* hwr(device_lib.control_t* _Val)
@@ -104,8 +104,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void hxd(std.anb* _Al, std.ams** _Ptr, std.ams** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -116,8 +116,8 @@ internal partial class Module1
 
 	internal static unsafe void hxf(std.ane* _Al, std.amf** _Ptr, std.amf** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -128,8 +128,8 @@ internal partial class Module1
 
 	internal static unsafe void hxh(std.yl* _Al, std.vg** _Ptr, std.vg** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -140,8 +140,8 @@ internal partial class Module1
 
 	internal static unsafe void hxj(std.anf* _Al, std.amv** _Ptr, std.amv** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -152,8 +152,8 @@ internal partial class Module1
 
 	internal static unsafe void hxl(std.yt* _Al, std.wh** _Ptr, std.wh** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -174,7 +174,7 @@ internal partial class Module1
 		{
 			num = ulong.MaxValue;
 		}
-		return (ulong)num;
+		return num;
 	}
 
 	/// <summary>
@@ -192,7 +192,7 @@ internal partial class Module1
 		{
 			num = ulong.MaxValue;
 		}
-		return (ulong)num;
+		return num;
 	}
 
 	/// <summary>
@@ -211,7 +211,7 @@ internal partial class Module1
 		{
 			num = ulong.MaxValue;
 		}
-		return (ulong)num;
+		return num;
 	}
 
 	/// <summary>
@@ -224,9 +224,9 @@ internal partial class Module1
 		hxu(_This);
 		if ((_Flags & 1) != 0)
 		{
-			delete((void*)_This, (ulong)0x128);
+			delete(_This, 0x128);
 		}
-		return (void*)_This;
+		return _This;
 	}
 
 	/// <summary>
@@ -238,9 +238,9 @@ internal partial class Module1
 		hxv(_This);
 		if ((_Flags & 1) != 0)
 		{
-			delete((void*)_This, (ulong)0x2c8);
+			delete(_This, 0x2c8);
 		}
-		return (void*)_This;
+		return _This;
 	}
 
 	/// <summary>
@@ -251,9 +251,9 @@ internal partial class Module1
 		hxx(_This);
 		if ((_Flags & 1) != 0)
 		{
-			delete((void*)_This, (ulong)120);
+			delete(_This, 120);
 		}
-		return (void*)_This;
+		return _This;
 	}
 
 	internal static unsafe std.ane* hyd(std.ane* _This)
@@ -416,7 +416,7 @@ internal partial class Module1
 	internal static unsafe std.amc* hzx(std.alt* _This, std.amc* _Result, std.gv* _Keyval)
 	{
 		std.amc* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		long num = (long)iai(_This, _Keyval);
 		*(long*)ptr2 = num;
 		return ptr;
@@ -435,7 +435,7 @@ internal partial class Module1
 	internal static unsafe std.anm* iaa(std.anm* _This, std.gv* _Val)
 	{
 		std.anm* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Val;
 		return ptr;
 	}
@@ -473,9 +473,9 @@ internal partial class Module1
 		hpv(_This);
 		if ((_Flags & 1) != 0)
 		{
-			delete((void*)_This, 0x18UL);
+			delete(_This, 0x18UL);
 		}
-		return (void*)_This;
+		return _This;
 	}
 
 	internal static unsafe std.amr* lnt(std.ame* _This)
@@ -519,7 +519,7 @@ internal partial class Module1
 	internal static unsafe std.anm* ian(std.anm* _This, std.gv* _Val)
 	{
 		std.anm* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Val;
 		return ptr;
 	}
@@ -566,7 +566,7 @@ internal partial class Module1
 	internal static unsafe std.alr* hue(std.alr* _This)
 	{
 		std.alr* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = 0L;
 		return ptr;
 	}
@@ -579,7 +579,7 @@ internal partial class Module1
 	internal static unsafe std.anh* huu(std.anh* _This)
 	{
 		std.anh* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = 0L;
 		return ptr;
 	}
@@ -587,7 +587,7 @@ internal partial class Module1
 	internal static unsafe std.anm* ibc(std.anm* _This, std._Exact_args_t _Tag, std.gv* _Val)
 	{
 		std.anm* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Val;
 		return ptr;
 	}
@@ -637,7 +637,7 @@ internal partial class Module1
 	internal static unsafe std.anp* ibm(std.anp* _This, std.gv* _Val)
 	{
 		std.anp* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Val;
 		return ptr;
 	}
@@ -658,7 +658,7 @@ internal partial class Module1
 	internal static unsafe std.gv* ibr(std.anm* _Tuple)
 	{
 		std.anm* ptr = _Tuple;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		return (std.gv*)(*(ulong*)ptr2);
 	}
 
@@ -838,9 +838,9 @@ internal partial class Module1
 		jme(_This);
 		if ((_Flags & 1) != 0)
 		{
-			delete((void*)_This, (ulong)0xd90);
+			delete(_This, 0xd90);
 		}
-		return (void*)_This;
+		return _This;
 	}
 
 	/// <summary>
@@ -864,7 +864,7 @@ internal partial class Module1
 	internal static unsafe std.anu* iem(std.ant* _This, std.anu* _Result)
 	{
 		std.anu* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		long num = *((long*)_This);
 		*(long*)ptr2 = num;
 		return ptr;
@@ -895,7 +895,7 @@ internal partial class Module1
 	internal static unsafe std.anu* ifb(std.anu* _This, std.anx* _Pnode, std.any* _Plist)
 	{
 		std.anu* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -916,7 +916,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ife(std.anz* _This)
 	{
-		delete((void*)(*((long*)_This)), (ulong)0x50);
+		delete((void*)(*((long*)_This)), 0x50);
 	}
 
 	internal static unsafe void ifg(std.ant* _This)
@@ -927,7 +927,7 @@ internal partial class Module1
 	internal static unsafe std.aoa* ifh(std.ant* _This, std.aoa* _Result)
 	{
 		std.aoa* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		long num = *((long*)_This);
 		*(long*)ptr2 = num;
 		return ptr;
@@ -959,7 +959,7 @@ internal partial class Module1
 	internal static unsafe std.rs* ifm(std.lc* _This, std.rs* _Result)
 	{
 		std.rs* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = *((long*)_This);
 		return ptr;
 	}
@@ -967,7 +967,7 @@ internal partial class Module1
 	internal static unsafe std.rt* ifn(std.ie* _This, std.rt* _Result)
 	{
 		std.rt* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = *((long*)_This);
 		return ptr;
 	}
@@ -975,7 +975,7 @@ internal partial class Module1
 	internal static unsafe std.sf* ifo(std.ib* _This, std.sf* _Result)
 	{
 		std.sf* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = *((long*)_This);
 		return ptr;
 	}
@@ -987,7 +987,7 @@ internal partial class Module1
 	internal static unsafe std.ss* ifq(std.hr* _This, std.ss* _Result)
 	{
 		std.ss* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = *((long*)_This);
 		return ptr;
 	}
@@ -1014,7 +1014,7 @@ internal partial class Module1
 	internal static unsafe std.anr* ifw(std.anr* _This, std.anx* _Pnode, std.any* _Plist)
 	{
 		std.anr* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1022,7 +1022,7 @@ internal partial class Module1
 	internal static unsafe std.aoa* ifx(std.aoa* _This, std.anx* _Pnode, std.any* _Plist)
 	{
 		std.aoa* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1034,13 +1034,13 @@ internal partial class Module1
 
 	internal static unsafe void ify(std.anz* _This, std.anx* _Pnode)
 	{
-		delete((void*)_Pnode, (ulong)0x50);
+		delete(_Pnode, 0x50);
 	}
 
 	internal static unsafe std.rs* igb(std.rs* _This, std.vo* _Pnode, std.vp* _Plist)
 	{
 		std.rs* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1063,7 +1063,7 @@ internal partial class Module1
 	internal static unsafe std.rt* igf(std.rt* _This, std.qm* _Pnode, std.qn* _Plist)
 	{
 		std.rt* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1071,7 +1071,7 @@ internal partial class Module1
 	internal static unsafe std.sf* igg(std.sf* _This, std.wh* _Pnode, std.wi* _Plist)
 	{
 		std.sf* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1089,7 +1089,7 @@ internal partial class Module1
 	internal static unsafe std.rp* igj(std.lb* _This, std.rp* _Result)
 	{
 		std.rp* ptr = _Result;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = *((long*)_This);
 		return ptr;
 	}
@@ -1097,7 +1097,7 @@ internal partial class Module1
 	internal static unsafe std.ss* igl(std.ss* _This, std.sk* _Pnode, std.sl* _Plist)
 	{
 		std.ss* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1129,7 +1129,7 @@ internal partial class Module1
 	internal static unsafe std.dp* igs(std.dp* _This, std.vo* _Pnode, std.vp* _Plist)
 	{
 		std.dp* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1147,7 +1147,7 @@ internal partial class Module1
 	internal static unsafe std.dq* igv(std.dq* _This, std.qm* _Pnode, std.qn* _Plist)
 	{
 		std.dq* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1181,7 +1181,7 @@ internal partial class Module1
 	internal static unsafe std.rp* ihc(std.rp* _This, std.wx* _Pnode, std.ww* _Plist)
 	{
 		std.rp* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1233,7 +1233,7 @@ internal partial class Module1
 	internal static unsafe std.el* ihm(std.el* _This, std.wx* _Pnode, std.ww* _Plist)
 	{
 		std.el* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1314,7 +1314,7 @@ internal partial class Module1
 	internal static unsafe std.aae* ihu(std.aae* _This, std.wx* _Pnode, std.ww* _Plist)
 	{
 		std.aae* ptr = _This;
-		void* ptr2 = (void*)ptr;
+		void* ptr2 = ptr;
 		*(long*)ptr2 = (long)_Pnode;
 		return ptr;
 	}
@@ -1404,7 +1404,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void iir(std.aoc* _Al, std.anx* _Ptr)
 	{
-		delete((void*)_Ptr, (ulong)0x50);
+		delete(_Ptr, 0x50);
 	}
 
 	/// <summary>
@@ -1412,7 +1412,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void iit(std.zg* _Al, std.wx* _Ptr)
 	{
-		delete((void*)_Ptr, (ulong)0x60);
+		delete(_Ptr, 0x60);
 	}
 
 	internal static unsafe std.ww* iiu(std.ww* _Val)
@@ -1437,8 +1437,8 @@ internal partial class Module1
 
 	internal static unsafe void ija(std.aoc* _Al, std.anx** _Ptr, std.anx** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -1449,8 +1449,8 @@ internal partial class Module1
 
 	internal static unsafe void ijc(std.ys* _Al, std.qm** _Ptr, std.qm** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -1461,8 +1461,8 @@ internal partial class Module1
 
 	internal static unsafe void ije(std.zg* _Al, std.wx** _Ptr, std.wx** _Src)
 	{
-		void* ptr = (void*)_Ptr;
-		void* ptr2 = (void*)_Src;
+		void* ptr = _Ptr;
+		void* ptr2 = _Src;
 		*(long*)ptr = (long)(*(ulong*)ptr2);
 	}
 
@@ -1482,7 +1482,7 @@ internal partial class Module1
 		{
 			num = ulong.MaxValue;
 		}
-		return (ulong)num;
+		return num;
 	}
 
 	/// <summary>
@@ -1500,7 +1500,7 @@ internal partial class Module1
 		{
 			num = ulong.MaxValue;
 		}
-		return (ulong)num;
+		return num;
 	}
 
 	internal static unsafe std.aoc* ijm(std.aoc* _This)
