@@ -104,7 +104,7 @@ namespace TALDEZA.LanviNixStyles
                 Module1.Destroy_background_image___Destructor_224_Size_(@this); 
 
                 // Free the native memory
-                Module1.delete((void*)@this, (ulong)0xe0); 
+                Module1.delete(@this, 0xe0); 
                 m_Instance = null;
             }
         }
@@ -117,7 +117,7 @@ namespace TALDEZA.LanviNixStyles
                 Module1.Destroy_background_image___Destructor_224_Size_(@this);
 
                 // Free the native memory
-                Module1.delete((void*)@this, (ulong)0xe0);
+                Module1.delete(@this, 0xe0);
                 m_Instance = null;
             }
         }
@@ -183,7 +183,7 @@ namespace TALDEZA.LanviNixStyles
                 // The destructor runs before the block is freed. 0x270 is 624 bytes, matching the
                 // size in the destructor's name.
                 Module1.Destroy_rule_set___Destructor_624_Size_(@this);
-                Module1.delete((void*)@this, (ulong)0x270);
+                Module1.delete(@this, 0x270);
                 m_Instance = null;
             }
         }
@@ -193,7 +193,7 @@ namespace TALDEZA.LanviNixStyles
             if (@this != null)
             {
                 Module1.Destroy_rule_set___Destructor_624_Size_(@this);
-                Module1.delete((void*)@this, (ulong)0x270);
+                Module1.delete(@this, 0x270);
                 m_Instance = null;
             }
         }
@@ -231,11 +231,11 @@ namespace TALDEZA.LanviNixStyles
                 return @base; 
             }
             // Start from Left so that every base except Right maps to the native Left default.
-            Css.horizontal_alignment_e val_2 = Css.horizontal_alignment_e.Left;
-            val_2 = (@base == System.Windows.HorizontalAlignment.Right) ? Css.horizontal_alignment_e.Right : val_2;
+            Css.horizontal_alignment_e nativeBase = Css.horizontal_alignment_e.Left;
+            nativeBase = (@base == System.Windows.HorizontalAlignment.Right) ? Css.horizontal_alignment_e.Right : nativeBase;
             // The native query only knows Left and Right, so a Center or Stretch base is sent as
             // Left, and any result other than Right comes back as Left.
-            return (Module1.Get_icon_alignment___GetIconAlignment_(@this, val_2) == Css.horizontal_alignment_e.Right) ? System.Windows.HorizontalAlignment.Right : System.Windows.HorizontalAlignment.Left;
+            return (Module1.Get_icon_alignment___GetIconAlignment_(@this, nativeBase) == Css.horizontal_alignment_e.Right) ? System.Windows.HorizontalAlignment.Right : System.Windows.HorizontalAlignment.Left;
         }
         public unsafe double GetOpacity(double @base)
         {
@@ -245,55 +245,55 @@ namespace TALDEZA.LanviNixStyles
         }
         public unsafe System.Windows.HorizontalAlignment GetHorizontalAlignment(System.Windows.HorizontalAlignment @base)
         {
-            Css.rule_set_t* val_1 = m_Instance;
-            if( val_1 == null ) 
+            Css.rule_set_t* @this = m_Instance;
+            if( @this == null ) 
             { 
                 return @base; 
             }
             // Stretch has no native counterpart and is sent as Center, so Stretch in gives Center
             // out when the sheet sets no value.
-            Css.horizontal_alignment_e val_2 = Css.horizontal_alignment_e.Center;
+            Css.horizontal_alignment_e nativeBase = Css.horizontal_alignment_e.Center;
             if(@base == System.Windows.HorizontalAlignment.Left)
             {
-                  val_2 = Css.horizontal_alignment_e.Left;
+                  nativeBase = Css.horizontal_alignment_e.Left;
             }
             else {
-                val_2 = (@base == System.Windows.HorizontalAlignment.Right) ? Css.horizontal_alignment_e.Right : val_2;
+                nativeBase = (@base == System.Windows.HorizontalAlignment.Right) ? Css.horizontal_alignment_e.Right : nativeBase;
             }
-            Css.horizontal_alignment_e val_4 = Module1.Get_horizontal_alignment___GetHorizontalAlignment_(val_1, val_2); 
-            if (val_4 == Css.horizontal_alignment_e.Left)
+            Css.horizontal_alignment_e result = Module1.Get_horizontal_alignment___GetHorizontalAlignment_(@this, nativeBase); 
+            if (result == Css.horizontal_alignment_e.Left)
             {
                 return System.Windows.HorizontalAlignment.Left;
             }
             // Any native value other than Left or Right, including one added later, is reported as
             // Center.
-            return (val_4 == Css.horizontal_alignment_e.Right) ? System.Windows.HorizontalAlignment.Right : System.Windows.HorizontalAlignment.Center;
+            return (result == Css.horizontal_alignment_e.Right) ? System.Windows.HorizontalAlignment.Right : System.Windows.HorizontalAlignment.Center;
         }
         public unsafe System.Windows.VerticalAlignment GetVerticalAlignment(System.Windows.VerticalAlignment @base)
         {
-            Css.rule_set_t* val_1 = m_Instance;
-            if( val_1 == null) 
+            Css.rule_set_t* @this = m_Instance;
+            if( @this == null) 
             { 
                 return @base; 
             }
             // Stretch has no native counterpart and is sent as Center, so Stretch in gives Center
             // out when the sheet sets no value.
-            Css.vertical_alignment_e val_2 = Css.vertical_alignment_e.Center;
+            Css.vertical_alignment_e nativeBase = Css.vertical_alignment_e.Center;
             if(@base == System.Windows.VerticalAlignment.Top)
             {
-                val_2 = Css.vertical_alignment_e.Top;
+                nativeBase = Css.vertical_alignment_e.Top;
             }
             else {
-                val_2 = (@base == System.Windows.VerticalAlignment.Bottom) ? Css.vertical_alignment_e.Bottom : val_2;
+                nativeBase = (@base == System.Windows.VerticalAlignment.Bottom) ? Css.vertical_alignment_e.Bottom : nativeBase;
             }
-            Css.vertical_alignment_e val_4 = Module1.Get_vertical_alignment___GetVerticalAlignment_(val_1, val_2); 
-            if (val_4 == Css.vertical_alignment_e.Top)
+            Css.vertical_alignment_e result = Module1.Get_vertical_alignment___GetVerticalAlignment_(@this, nativeBase); 
+            if (result == Css.vertical_alignment_e.Top)
             {
                 return System.Windows.VerticalAlignment.Top;
             }
 
             // Any native value other than Top or Bottom is reported as Center.
-            return (val_4 == Css.vertical_alignment_e.Bottom) ? System.Windows.VerticalAlignment.Bottom : System.Windows.VerticalAlignment.Center;
+            return (result == Css.vertical_alignment_e.Bottom) ? System.Windows.VerticalAlignment.Bottom : System.Windows.VerticalAlignment.Center;
         }
         public unsafe TextTransform GetTextTransform()
         {
@@ -304,12 +304,12 @@ namespace TALDEZA.LanviNixStyles
             }
             // None is the fallback when the rule set defines no text transform. Any value other
             // than Upper, Lower or Capitalize maps to None.
-            Css.text_transform_e val_2 = Module1.Get_text_transform___GetTextTransform_(m_Instance, Css.text_transform_e.None);
-            if (val_2 != Css.text_transform_e.Upper)
+            Css.text_transform_e transform = Module1.Get_text_transform___GetTextTransform_(m_Instance, Css.text_transform_e.None);
+            if (transform != Css.text_transform_e.Upper)
             {
-                if (val_2 != Css.text_transform_e.Lower)
+                if (transform != Css.text_transform_e.Lower)
                 {
-                    return (val_2 == Css.text_transform_e.Capitalize) ? TextTransform.Capitalize : TextTransform.None;
+                    return (transform == Css.text_transform_e.Capitalize) ? TextTransform.Capitalize : TextTransform.None;
                 }
                 
                 return TextTransform.Lower;
@@ -323,10 +323,10 @@ namespace TALDEZA.LanviNixStyles
             {
                 // Any value other than Filmstrip or Layer is treated as Classic, the same result
                 // as having no native instance.
-                Css.render_style_e val_1 = Module1.Get_render_style___GetRenderStyle_(m_Instance);
-                if (val_1 != Css.render_style_e.Filmstrip)
+                Css.render_style_e style = Module1.Get_render_style___GetRenderStyle_(m_Instance);
+                if (style != Css.render_style_e.Filmstrip)
                 {
-                    if (val_1 != Css.render_style_e.Layer)
+                    if (style != Css.render_style_e.Layer)
                     {
                         return RenderStyle.Classic;
                     }
@@ -339,16 +339,16 @@ namespace TALDEZA.LanviNixStyles
             
             return RenderStyle.Classic;
         }
-        public unsafe System.Boolean HasBackgroundColor()
+        public unsafe bool HasBackgroundColor()
         {
             // Reports false when there is no native rule set, rather than querying.
             return (m_Instance != null) ? Module1.Has_background_color___HasBackgroundColor_(m_Instance) : false;
         }
-        public unsafe System.Boolean HasColor()
+        public unsafe bool HasColor()
         {
             return (m_Instance != null) ? Module1.Has_color___HasColor_(m_Instance) : false;
         }
-        public unsafe System.Boolean HasImages()
+        public unsafe bool HasImages()
         {
             // Reports false when there is no native rule set, rather than querying.
             return (m_Instance == null) ? false : Module1.Has_images___HasImages_(m_Instance);
@@ -359,8 +359,8 @@ namespace TALDEZA.LanviNixStyles
 {
     public class VarDef
     {
-        public System.String Name;
-        public System.String Value;
+        public string Name;
+        public string Value;
         public VarDef() { }
     }
 
@@ -383,7 +383,7 @@ namespace TALDEZA.LanviNixStyles
                 Module1.Destroy_style_sheet___Destructor_160_Size_(@this);
 
                 // Clear the memory space used
-                Module1.delete((void*)@this, (ulong)0xa0);
+                Module1.delete(@this, 0xa0);
                 m_Instance = null;
             }
         }
@@ -396,7 +396,7 @@ namespace TALDEZA.LanviNixStyles
                 Module1.Destroy_style_sheet___Destructor_160_Size_(@this);
 
                 // Clear the memory space used
-                Module1.delete((void*)@this, (ulong)0xa0);
+                Module1.delete(@this, 0xa0);
                 m_Instance = null;
             }
         }
