@@ -495,8 +495,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
                 {
                     res = await modeClient.DownloadStringTaskAsync(CommMethod.MakeUri("cgi-bin/operation_mode"));
                 }
-                string opmode = res;
-                opmode = opmode.Trim();
+                string opmode = res.Trim();
                 // The device reply is trimmed of surrounding whitespace and compared to each
                 // mode's Value, e.g. "peripheral\n" matches the Peripheral entry. An unknown reply
                 // yields null, which the setter ignores.
@@ -695,7 +694,7 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
             // match. A device with a null Id is never equal to anything, not even itself.
             if(obj is DeviceInfo && Id != null)
             {
-                if((Id as string).Equals((obj as DeviceInfo).Id, StringComparison.InvariantCultureIgnoreCase))
+                if(Id.Equals((obj as DeviceInfo).Id, StringComparison.InvariantCultureIgnoreCase))
                 {
                     return this.CoreType.Equals((obj as DeviceInfo).CoreType);
                 }

@@ -38,10 +38,9 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
 
                     //Use the internal static property to get an instance of the internal settings class.
 
-                    object anInstance ;
                     // Section is a non-public static property, so it is read with GetProperty plus
                     // NonPublic and invoked with a null target and an empty argument list.
-                    anInstance = aSettingsType.InvokeMember("Section", BindingFlags.Static | BindingFlags.GetProperty | BindingFlags.NonPublic, null, null, new object[] { });
+                    object anInstance = aSettingsType.InvokeMember("Section", BindingFlags.Static | BindingFlags.GetProperty | BindingFlags.NonPublic, null, null, new object[] { });
 
                     if (anInstance != null)
                     {

@@ -23,9 +23,9 @@ namespace TALDEZA.LanviNix.DeviceConfigurator
         }
 
 
-        public NetworkBrowser(Dispatcher Dispatcher)
+        public NetworkBrowser(Dispatcher dispatcher)
         {
-            _Dispatcher = Dispatcher;
+            _Dispatcher = dispatcher;
         }
 
         public void Start()
