@@ -64,7 +64,7 @@ namespace LanviNixPluginHelper
                     title = "Replace Q-SYS Style?";
                     message = "Q-SYS Style '" + name + "' is already installed.\n  Overwrite existing one? ";
                 }
-                if (System.Windows.MessageBox.Show(message, title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
+                if (MessageBox.Show(message, title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     // ExtractToDirectory throws if any file it would write already exists.
                     // Deleting the whole folder first also removes files that the new archive no
@@ -76,8 +76,8 @@ namespace LanviNixPluginHelper
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show($"Error installing Q-SYS Style : {ex.Message}",
-                    "Q-SYS Style Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                MessageBox.Show($"Error installing Q-SYS Style : {ex.Message}",
+                    "Q-SYS Style Error", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -99,7 +99,7 @@ namespace LanviNixPluginHelper
                     title = "Replace Q-SYS Lua Module?";
                     message = "Q-SYS Lua Module '" + name + "' is already installed.\n  Overwrite existing one? ";
                 }
-                if (System.Windows.MessageBox.Show(message, title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
+                if (MessageBox.Show(message, title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     if (Directory.Exists(installPath))
                         Directory.Delete(installPath, true);
@@ -108,8 +108,8 @@ namespace LanviNixPluginHelper
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show($"Error installing Q-SYS Lua Module : {ex.Message}",
-                    "Q-SYS Style Lua Module", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                MessageBox.Show($"Error installing Q-SYS Lua Module : {ex.Message}",
+                    "Q-SYS Style Lua Module", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -137,7 +137,7 @@ namespace LanviNixPluginHelper
                 }
 
                 // Get confimation from user and install if confirmed.
-                if (System.Windows.MessageBox.Show(message, title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
+                if (MessageBox.Show(message, title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     File.Copy(filePath, installPath, true);
                     // Clear ReadOnly so that a later replace of this component does not fail.
@@ -147,8 +147,8 @@ namespace LanviNixPluginHelper
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show($"Error installing Q-SYS User Component : {ex.Message}",
-                    "Q-SYS User Component Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                MessageBox.Show($"Error installing Q-SYS User Component : {ex.Message}",
+                    "Q-SYS User Component Error", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -169,14 +169,13 @@ namespace LanviNixPluginHelper
                 string message = $"Install Q-SYS Plugin '{info.Name} v{info.Version}'?\n\n{info.Description}";
 
                 // Check for exisiting version of plugin
-                string pluginPath = PluginPath;
                 HashSet<string> extensions = new HashSet<string>();
                 extensions.Add(".qplug");
                 List<string> replaced = new List<string>();
                 // Existing plugins are matched by Id, not by file name, so a renamed copy still
                 // counts as installed. The search includes subfolders. If several files share the
                 // Id, the last one found sets the message; all of them are replaced.
-                foreach (FileInfo fi in TALDEZA.Common.File.GetFiles(pluginPath, extensions, true))
+                foreach (FileInfo fi in TALDEZA.Common.File.GetFiles(PluginPath, extensions, true))
                     try
                     {
                         PluginInfo existingInfo = Plugin.GetInfo(File.ReadAllText(fi.FullName));
@@ -191,7 +190,7 @@ namespace LanviNixPluginHelper
                     {
                     }
 
-                if (System.Windows.MessageBox.Show(message, title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
+                if (MessageBox.Show(message, title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     string path = PluginPath + "\\" + Path.GetFileName(filePath);
                     File.Copy(filePath, path, true);
@@ -206,8 +205,8 @@ namespace LanviNixPluginHelper
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show($"Error loading Q-SYS Plugin : {ex.Message}",
-                    "Q-SYS Plugin Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                MessageBox.Show($"Error loading Q-SYS Plugin : {ex.Message}",
+                    "Q-SYS Plugin Error", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
     }
